@@ -21,9 +21,9 @@ internal static class Inicio
         {
             // The GUID in "N" format is 32 hex digits without hyphens, so each run gets its own
             // empty folder and CreateNew below never meets an existing file.
-            string inicio = Path.Combine(Path.GetTempPath(), "De-aula-en-aula", App, Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(inicio);
-            string destino = Path.Combine(inicio, Archivo);
+            string carpeta = Path.Combine(Path.GetTempPath(), "De-aula-en-aula", App, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(carpeta);
+            string destino = Path.Combine(carpeta, Archivo);
             using (Stream fuente = Assembly.GetExecutingAssembly().GetManifestResourceStream("recurso.html")) using (FileStream salida = new FileStream(destino, FileMode.CreateNew, FileAccess.Write, FileShare.None))
             {
                 if (fuente == null) throw new InvalidOperationException("El archivo del recurso no está dentro del ejecutable.");
